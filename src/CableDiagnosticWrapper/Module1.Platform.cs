@@ -1,0 +1,144 @@
+using System;
+
+internal partial class Module1
+{
+	internal static uint cbb = 1u;
+
+	internal static uint cat = 1u;
+
+	internal static uint cav = 1u;
+
+	internal static uint cap = 1u;
+
+	internal static byte cbj;
+
+	internal static byte cbh;
+
+	internal static byte cbe;
+
+	internal static byte car;
+
+	internal static byte cau;
+
+	internal static byte caz;
+
+	internal static byte cba;
+
+	internal static byte cbk;
+
+	internal static byte cbn;
+
+	internal static byte cbc;
+
+	internal static byte cas;
+
+	internal static byte cay;
+
+	internal static byte cax = 0x00;
+
+	internal static byte cbo = 0x21;
+
+	internal static byte caq = 0x02;
+
+	internal unsafe static cItemAccess* ItemAccess;
+
+	internal unsafe static cPAIDAccess* PaidAccess;
+
+	internal unsafe static cSMBIOSAccess* SmbiosAccess;
+
+	internal static int fCablesIsIpmiAvailable()
+	{
+		int available = fIpmiAttachLibrary();
+		if (available != 0)
+		{
+			fIpmiReleaseLibrary();
+		}
+		return available;
+	}
+
+	internal unsafe static void dsb()
+	{
+		if (ItemAccess == null)
+		{
+			ItemAccess = (cItemAccess*)PlacementNew((ulong)sizeof(cItemAccess), AllocateMemory((ulong)sizeof(cItemAccess)), default(h.__clr_placement_new_t));
+		}
+	}
+
+	internal unsafe static void dun()
+	{
+		if (PaidAccess == null)
+		{
+			PaidAccess = (cPAIDAccess*)PlacementNew((ulong)sizeof(cPAIDAccess), AllocateMemory((ulong)sizeof(cPAIDAccess)), default(ak.__clr_placement_new_t));
+		}
+	}
+
+	internal unsafe static void dvy()
+	{
+		if (SmbiosAccess == null)
+		{
+			SmbiosAccess = (cSMBIOSAccess*)PlacementNew((ulong)sizeof(cSMBIOSAccess), AllocateMemory((ulong)sizeof(cSMBIOSAccess)), default(y.__clr_placement_new_t));
+		}
+	}
+
+	internal unsafe static void dvu(cSMBIOSAccess* instance)
+	{
+		fSmbiosAttachLibrary();
+	}
+
+	internal unsafe static uint dmd(cIntelBDWLPCAccess* instance)
+	{
+		return ReadLpcGpioBase();
+	}
+
+	internal unsafe static uint dmt(cIntelDSOCAccess* instance)
+	{
+		return ReadLpcGpioBase();
+	}
+
+	internal unsafe static uint dnz(cIntelPSOCAccess* instance)
+	{
+		return ReadLpcGpioBase();
+	}
+
+	internal unsafe static uint dor(cIntelSkylakeAccess* instance)
+	{
+		return ReadLpcGpioBase();
+	}
+
+	internal unsafe static uint ReadLpcGpioBase()
+	{
+		uint value = 0u;
+		fPciReadConfigDWord(0xF8u, 0x48u, &value);
+		return value & 0xFFFCu;
+	}
+
+	internal unsafe static void dwr(char* signalName, int isOptOrReq, byte gpiNum, byte expectedState)
+	{
+		fOutputByte(46u, 135);
+		fOutputByte(46u, 1);
+		fOutputByte(46u, 85);
+		fOutputByte(46u, 85);
+		fOutputByte(46u, 7);
+		fOutputByte(47u, 7);
+		fOutputByte(46u, 98);
+		uint baseAddress = (uint)(fInputByte(47u) * 256);
+		fOutputByte(46u, 99);
+		baseAddress += fInputByte(47u);
+		fOutputByte(46u, 2);
+		fOutputByte(47u, 2);
+		int waited = 0;
+		while (((fInputByte(baseAddress + gpiNum / 8u) >> (gpiNum % 8)) & 1) != expectedState)
+		{
+			if (waited >= 1000)
+			{
+				if (isOptOrReq != 0)
+				{
+					throw new TimeoutException("Timed out waiting for signal " + new string(signalName) + ".");
+				}
+				return;
+			}
+			fDelayMs(10);
+			waited += 10;
+		}
+	}
+}
