@@ -1911,23 +1911,25 @@ internal partial class Module1
 		if (baseAddress == 65535)
 		{
 			cbb = 1u;
-			fOutputByte(46u, 135);
+			fOutputByte(78u, 135);
 			fOutputByte(78u, 1);
 			fOutputByte(78u, 85);
 			fOutputByte(78u, 85);
 			fOutputByte(78u, 7);
 			fOutputByte(79u, 7);
 			fOutputByte(78u, 98);
-			baseAddress = (uint)(fInputByte(47u) * 256);
+			baseAddress = (uint)(fInputByte(79u) * 256);
 			fOutputByte(78u, 99);
-			baseAddress += fInputByte(47u);
+			baseAddress += fInputByte(79u);
 			if (cbb != 0)
 			{
 				cbj = fInputByte(baseAddress + 3);
+				cbh = (byte)(cbj ^ 0x20);
+				cbe = (byte)(cbh ^ 1);
 				cbb = 0u;
 			}
-			fOutputByte(46u, 2);
-			fOutputByte(47u, 2);
+			fOutputByte(78u, 2);
+			fOutputByte(79u, 2);
 		}
 		if (select != 0)
 		{
@@ -2012,15 +2014,15 @@ internal partial class Module1
 		fOutputByte(78u, 7);
 		fOutputByte(79u, 7);
 		fOutputByte(78u, 98);
-		fInputByte(47u);
+		fInputByte(79u);
 		fOutputByte(78u, 99);
-		fInputByte(47u);
+		fInputByte(79u);
 		if (cat != 0)
 		{
 			fOutputByte(78u, 37);
-			car = fInputByte(47u);
+			car = fInputByte(79u);
 			fOutputByte(78u, 40);
-			cau = fInputByte(47u);
+			cau = fInputByte(79u);
 			cat = 0u;
 		}
 		if (select != 0)
@@ -2093,9 +2095,9 @@ internal partial class Module1
 			fOutputByte(78u, 7);
 			fOutputByte(79u, 7);
 			fOutputByte(78u, 98);
-			baseAddress = (uint)(fInputByte(47u) * 256);
+			baseAddress = (uint)(fInputByte(79u) * 256);
 			fOutputByte(78u, 99);
-			baseAddress += fInputByte(47u);
+			baseAddress += fInputByte(79u);
 			if (cav != 0)
 			{
 				caz = fInputByte(baseAddress + 3);
@@ -2145,16 +2147,16 @@ internal partial class Module1
 		if (baseAddress == 65535)
 		{
 			cap = 1u;
-			fOutputByte(46u, 135);
+			fOutputByte(78u, 135);
 			fOutputByte(78u, 1);
 			fOutputByte(78u, 85);
 			fOutputByte(78u, 85);
 			fOutputByte(78u, 7);
 			fOutputByte(79u, 7);
 			fOutputByte(78u, 98);
-			baseAddress = (uint)(fInputByte(47u) * 256);
+			baseAddress = (uint)(fInputByte(79u) * 256);
 			fOutputByte(78u, 99);
-			baseAddress += fInputByte(47u);
+			baseAddress += fInputByte(79u);
 			if (cap != 0)
 			{
 				cbn = fInputByte(baseAddress + 1);
@@ -2163,8 +2165,8 @@ internal partial class Module1
 				cay = (byte)(cbc ^ 0x10);
 				cap = 0u;
 			}
-			fOutputByte(46u, 2);
-			fOutputByte(47u, 2);
+			fOutputByte(78u, 2);
+			fOutputByte(79u, 2);
 		}
 		if (select != 0)
 		{
@@ -2199,18 +2201,18 @@ internal partial class Module1
 		fOutputByte(47u, 2);
 		if (baseAddress == 65535)
 		{
-			fOutputByte(46u, 135);
+			fOutputByte(78u, 135);
 			fOutputByte(78u, 1);
 			fOutputByte(78u, 85);
 			fOutputByte(78u, 85);
 			fOutputByte(78u, 7);
 			fOutputByte(79u, 7);
 			fOutputByte(78u, 98);
-			baseAddress = (uint)(fInputByte(47u) * 256);
+			baseAddress = (uint)(fInputByte(79u) * 256);
 			fOutputByte(78u, 99);
-			baseAddress += fInputByte(47u);
-			fOutputByte(46u, 2);
-			fOutputByte(47u, 2);
+			baseAddress += fInputByte(79u);
+			fOutputByte(78u, 2);
+			fOutputByte(79u, 2);
 		}
 		if (select != 0)
 		{
