@@ -1,10 +1,13 @@
 /* Stand-in for CableDiagnostic, the native half of CableDiagnosticWrapper, which drove the
    machine's hardware. Built as libCableDiagnostic.so for Mono: it keeps the module's runtime
    glue (memory, C streams, pointer encoding) and emulates the hardware it talked to: a Super I/O
-   chip at 0x2E/0x2F (0x4E/0x4F when CABLEDIAG_SUPERIO_PORT is 0x4E) and a plain port space. */
+   chip at 0x2E/0x2F (0x4E/0x4F when CABLEDIAG_SUPERIO_PORT is 0x4E), PCI configuration
+   mechanism 1 at 0xCF8/0xCFC, a plain port space, the BIOS SMI functions listed in
+   CABLEDIAG_SMI_FUNCTIONS and a BMC that answers when CABLEDIAG_BMC is 1. */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
+#include <string.h>
 #include <unistd.h>
 
 static uintptr_t pointer_secret;
@@ -12,6 +15,13 @@ static uint8_t ports[0x10000];
 static uint8_t superio_global[0x30];
 static uint8_t superio_device[256][256];
 static uint8_t superio_index;
+static uint32_t pci_address;
+static struct
+{
+	uint32_t address;
+	uint32_t value;
+} pci_space[256];
+static int pci_count;
 
 void *EncodePointer(void *pointer)
 {
@@ -79,4 +89,92 @@ uint8_t fInputByte(unsigned port)
 	if ((port & ~1u) == (chip ^ 0x60) || port >= 0x10000)
 		return 0xFF;
 	return ports[port];
+}
+
+static uint32_t *pci_dword(uint32_t address, int create)
+{
+	address &= 0xFFFFFFFC;
+	for (int i = 0; i < pci_count; i++)
+		if (pci_space[i].address == address)
+			return &pci_space[i].value;
+	if (!create || pci_count == 256)
+		return NULL;
+	pci_space[pci_count].address = address;
+	return &pci_space[pci_count++].value;
+}
+
+static uint32_t pci_read(uint32_t address)
+{
+	uint32_t *dword = pci_dword(address, 0);
+	return dword != NULL ? *dword : 0xFFFFFFFF;
+}
+
+void fOutputDWord(unsigned port, uint32_t value)
+{
+	if (port == 0xCF8)
+		pci_address = value;
+	else if (port == 0xCFC)
+	{
+		uint32_t *dword = pci_dword(pci_address, 1);
+		if (dword != NULL)
+			*dword = value;
+	}
+	else
+		for (int i = 0; i < 4; i++)
+			fOutputByte(port + i, (uint8_t)(value >> (8 * i)));
+}
+
+uint32_t fInputDWord(unsigned port)
+{
+	if (port == 0xCF8)
+		return pci_address;
+	if (port == 0xCFC)
+		return pci_read(pci_address);
+	uint32_t value = 0;
+	for (int i = 0; i < 4; i++)
+		value |= (uint32_t)fInputByte(port + i) << (8 * i);
+	return value;
+}
+
+int fPciReadConfigDWord(unsigned busDeviceFunction, unsigned offset, uint32_t *value)
+{
+	*value = pci_read(0x80000000 | busDeviceFunction << 8 | (offset & 0xFC));
+	return 1;
+}
+
+int fIsBiosSWSmiFunctionSupported(uint16_t function)
+{
+	const char *list = getenv("CABLEDIAG_SMI_FUNCTIONS");
+	while (list != NULL && *list != '\0')
+	{
+		char *end;
+		unsigned long listed = strtoul(list, &end, 16);
+		if (end == list)
+			break;
+		if (listed == function)
+			return 1;
+		list = end + strspn(end, ", ");
+	}
+	return 0;
+}
+
+int fIpmiAttachLibrary(void)
+{
+	const char *bmc = getenv("CABLEDIAG_BMC");
+	return bmc != NULL && strcmp(bmc, "1") == 0;
+}
+
+int fIpmiReleaseLibrary(void)
+{
+	return 1;
+}
+
+int fSmbiosAttachLibrary(void)
+{
+	return 1;
+}
+
+void fDelayMs(int milliseconds)
+{
+	usleep((useconds_t)milliseconds * 1000);
 }
