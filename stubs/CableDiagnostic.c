@@ -3,7 +3,8 @@
    glue (memory, C streams, pointer encoding) and emulates the hardware it talked to: a Super I/O
    chip at 0x2E/0x2F (0x4E/0x4F when CABLEDIAG_SUPERIO_PORT is 0x4E), PCI configuration
    mechanism 1 at 0xCF8/0xCFC, a plain port space, the BIOS SMI functions listed in
-   CABLEDIAG_SMI_FUNCTIONS and a BMC that answers when CABLEDIAG_BMC is 1. */
+   CABLEDIAG_SMI_FUNCTIONS and a BMC that answers when CABLEDIAG_BMC is 1. The C library functions
+   that the module imports by their own names resolve to the system C library through this one. */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -177,4 +178,28 @@ int fSmbiosAttachLibrary(void)
 void fDelayMs(int milliseconds)
 {
 	usleep((useconds_t)milliseconds * 1000);
+}
+
+int FilePutChar(int character, FILE *file)
+{
+	return fputc(character, file);
+}
+
+int mbstowcs_s(size_t *converted, uint16_t *destination, size_t size, const char *source, size_t count)
+{
+	size_t length = 0;
+	while (length < count && source[length] != '\0')
+		length++;
+	*converted = 0;
+	if (length >= size)
+	{
+		if (size != 0)
+			destination[0] = 0;
+		return 34;
+	}
+	for (size_t i = 0; i < length; i++)
+		destination[i] = (unsigned char)source[i];
+	destination[length] = 0;
+	*converted = length + 1;
+	return 0;
 }
