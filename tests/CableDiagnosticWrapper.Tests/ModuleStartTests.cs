@@ -36,6 +36,7 @@ public class ModuleStartTests
 			Assert.Equal(0, Module1._atexit_m(&Middle));
 		}
 		Assert.Equal(0, Module1._atexit_m(&Last));
+		Assert.Equal(64uL, Module1.cwa);
 
 		Module1.OnDomainUnload(null, EventArgs.Empty);
 
