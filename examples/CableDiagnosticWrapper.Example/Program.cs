@@ -4,6 +4,10 @@ internal static class Program
 {
 	private static void Main()
 	{
+		Module1.fOutputByte(0x2E, 0x87);
+		Module1.fOutputByte(0x2E, 0x01);
+		Module1.fOutputByte(0x2E, 0x55);
+		Module1.fOutputByte(0x2E, 0x55);
 		Module1.fOutputByte(0x2E, 0x07);
 		Module1.fOutputByte(0x2F, 0x07);
 		Module1.fOutputByte(0x2E, 0x62);
