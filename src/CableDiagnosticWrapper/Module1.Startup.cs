@@ -5,23 +5,23 @@ using b;
 
 internal partial class Module1
 {
-	internal static int cts;
+	internal static int ModuleLoadCount;
 
-	internal static bool ctr;
+	internal static bool ProcessInitialized;
 
-	internal static bool ctu;
+	internal static bool NativeInitialized;
 
-	internal static bool ctx;
+	internal static bool NativeInitializedFromConstructor;
 
-	internal static bool ctp;
+	internal static bool DefaultDomainEntered;
 
-	internal unsafe static void** cvz;
+	internal unsafe static void** __onexitbegin_m;
 
-	internal unsafe static void** cwd;
+	internal unsafe static void** __onexitend_m;
 
-	internal static ulong cwa;
+	internal static ulong __exit_list_size_m;
 
-	internal unsafe static _Fac_node* cvt;
+	internal unsafe static _Fac_node* _Fac_head;
 
 	internal unsafe static sbyte* coy;
 
@@ -46,24 +46,24 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool eai()
+	internal static bool HasProcessInitializer()
 	{
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool eaj()
+	internal static bool HasNativeInitializers()
 	{
 		return false;
 	}
 
-	internal unsafe static void eam()
+	internal unsafe static void EnterDefaultDomain()
 	{
 		KeepAliveCookie(null);
-		ctp = true;
+		DefaultDomainEntered = true;
 	}
 
-	internal unsafe static void eba(LanguageSupport* support)
+	internal unsafe static void InitializeModule(LanguageSupport* support)
 	{
 		ResetTimeoutFlag();
 		ResetUnloadGuard();
@@ -80,14 +80,14 @@ internal partial class Module1
 		SetHandleMessage((wg*)support, "The C++ module failed to load during process initialization.\n");
 		_initatexit_m();
 		RegisterAtExit();
-		ctr = true;
+		ProcessInitialized = true;
 		SetHandleMessage((wg*)support, "The C++ module failed to load during appdomain initialization.\n");
 		_initatexit_app_domain();
 		RegisteredFlag = 1;
 		RegisterUnloadEvents(support);
 	}
 
-	internal unsafe static void ebd()
+	internal unsafe static void UninitializeDefaultDomain()
 	{
 		if (GetProcessFlag())
 		{
@@ -100,22 +100,22 @@ internal partial class Module1
 		TryEnterLock();
 		try
 		{
-			if (cwa == 0)
+			if (__exit_list_size_m == 0)
 			{
 				return -1;
 			}
-			void** begin = (void**)DecodePointer(cvz);
-			void** end = (void**)DecodePointer(cwd);
+			void** begin = (void**)DecodePointer(__onexitbegin_m);
+			void** end = (void**)DecodePointer(__onexitend_m);
 			ulong count = (ulong)(end - begin);
-			if (count == cwa)
+			if (count == __exit_list_size_m)
 			{
-				cwa *= 2;
-				begin = (void**)Marshal.ReAllocHGlobal((IntPtr)begin, (IntPtr)(long)(cwa * (ulong)sizeof(void*))).ToPointer();
-				cvz = (void**)EncodePointer(begin);
+				__exit_list_size_m *= 2;
+				begin = (void**)Marshal.ReAllocHGlobal((IntPtr)begin, (IntPtr)(long)(__exit_list_size_m * (ulong)sizeof(void*))).ToPointer();
+				__onexitbegin_m = (void**)EncodePointer(begin);
 				end = begin + count;
 			}
 			*end = EncodePointer(function);
-			cwd = (void**)EncodePointer(end + 1);
+			__onexitend_m = (void**)EncodePointer(end + 1);
 			return 0;
 		}
 		finally
@@ -126,7 +126,7 @@ internal partial class Module1
 
 	internal unsafe static void _exit_callback()
 	{
-		RunExitList(cvz, cwd, ref cwa);
+		RunExitList(__onexitbegin_m, __onexitend_m, ref __exit_list_size_m);
 	}
 
 	internal unsafe static void _app_exit_callback()
@@ -151,7 +151,7 @@ internal partial class Module1
 		EndStartupScope();
 	}
 
-	internal unsafe static void ebw(object value)
+	internal unsafe static void SetThreadDataTarget(object value)
 	{
 		if (ThreadDataHandle == null)
 		{
@@ -164,7 +164,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static object ebx()
+	internal unsafe static object GetThreadDataTarget()
 	{
 		if (ThreadDataHandle == null)
 		{
@@ -173,7 +173,7 @@ internal partial class Module1
 		return GCHandle.FromIntPtr(new IntPtr(ThreadDataHandle)).Target;
 	}
 
-	internal unsafe static void eby()
+	internal unsafe static void FreeThreadDataHandle()
 	{
 		if (ThreadDataHandle != null)
 		{
@@ -182,7 +182,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ebs()
+	internal unsafe static void TidyFacetsAtExit()
 	{
 		fixed (_Fac_tidy_reg_t* head = &_Fac_tidy_reg)
 		{
@@ -190,7 +190,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ebo(_Fac_node* node)
+	internal unsafe static void ReleaseFacet(_Fac_node* node)
 	{
 		void* facet = ((void**)node)[1];
 		void** vtable = *(void***)facet;
@@ -211,7 +211,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void* dig(ulong bytes)
+	internal unsafe static void* AllocateBigBlock(ulong bytes)
 	{
 		ulong allocated = (ulong)AllocateMemory(bytes + 39);
 		ulong* aligned = (ulong*)((allocated + 39) & ~31uL);

@@ -1371,7 +1371,7 @@ internal partial class Module1
 		void* ptr;
 		if (count >= 4096)
 		{
-			ptr = dig(count);
+			ptr = AllocateBigBlock(count);
 		}
 		else if (count != 0)
 		{
@@ -1412,7 +1412,7 @@ internal partial class Module1
 		void* ptr;
 		if (count >= 4096)
 		{
-			ptr = dig(count);
+			ptr = AllocateBigBlock(count);
 		}
 		else if (count != 0)
 		{
@@ -1440,7 +1440,7 @@ internal partial class Module1
 		void* ptr;
 		if (_Count >= 4096)
 		{
-			ptr = dig(_Count);
+			ptr = AllocateBigBlock(_Count);
 		}
 		else if (_Count != 0)
 		{
@@ -1462,7 +1462,7 @@ internal partial class Module1
 	{
 		if (_Bytes >= 4096)
 		{
-			return dig(_Bytes);
+			return AllocateBigBlock(_Bytes);
 		}
 		if (_Bytes != 0)
 		{
@@ -2554,11 +2554,11 @@ internal partial class Module1
 	internal static bool ShouldRunExitCallback()
 	{
 		bool result;
-		if (eai() && !ctr)
+		if (HasProcessInitializer() && !ProcessInitialized)
 		{
 			result = true;
 		}
-		else if (eaj() && !ctx && __scrt_current_native_startup_state == __scrt_native_startup_state.__scrt_uninitialized)
+		else if (HasNativeInitializers() && !NativeInitializedFromConstructor && __scrt_current_native_startup_state == __scrt_native_startup_state.__scrt_uninitialized)
 		{
 			result = true;
 		}
@@ -2572,7 +2572,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool GetProcessFlag()
 	{
-		return ctp;
+		return DefaultDomainEntered;
 	}
 
 	internal static void ResetTimeoutFlag()
@@ -2614,7 +2614,7 @@ internal partial class Module1
 	internal unsafe static void InitDefaultAppDomain(LanguageSupport* support)
 	{
 		SetHandleMessage((wg*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		eam();
+		EnterDefaultDomain();
 	}
 
 	[DebuggerStepThrough]
@@ -2635,14 +2635,14 @@ internal partial class Module1
 	internal unsafe static int ExitCallbackHandler(void* cookie)
 	{
 		_exit_callback();
-		ctr = false;
-		if (ctu)
+		ProcessInitialized = false;
+		if (NativeInitialized)
 		{
 			_cexit();
 			__scrt_current_native_startup_state = __scrt_native_startup_state.__scrt_uninitialized;
-			ctu = false;
+			NativeInitialized = false;
 		}
-		ctx = false;
+		NativeInitializedFromConstructor = false;
 		return 0;
 	}
 
@@ -2653,11 +2653,11 @@ internal partial class Module1
 	{
 		if (RegisteredFlag != 0 && Interlocked.Exchange(ref UnloadGuard, 1) == 0)
 		{
-			bool isLast = Interlocked.Decrement(ref cts) == 0;
+			bool isLast = Interlocked.Decrement(ref ModuleLoadCount) == 0;
 			RunAppExitCallback();
 			if (isLast)
 			{
-				ebd();
+				UninitializeDefaultDomain();
 			}
 		}
 	}
@@ -2669,11 +2669,11 @@ internal partial class Module1
 	{
 		try
 		{
-			bool isLast = Interlocked.Decrement(ref cts) == 0;
+			bool isLast = Interlocked.Decrement(ref ModuleLoadCount) == 0;
 			RunAppExitCallback();
 			if (isLast)
 			{
-				ebd();
+				UninitializeDefaultDomain();
 			}
 		}
 		catch (Exception nestedException)
@@ -2711,10 +2711,10 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref cts);
+				Interlocked.Increment(ref ModuleLoadCount);
 				counted = true;
 			}
-			eba(support);
+			InitializeModule(support);
 		}
 		catch (Exception ex)
 		{
@@ -2765,22 +2765,22 @@ internal partial class Module1
 
 	internal unsafe static void FacTidyRegistry(_Fac_tidy_reg_t* _Head)
 	{
-		if (cvt != null)
+		if (_Fac_head != null)
 		{
 			do
 			{
-				_Fac_node* fac_node = cvt;
-				cvt = *(_Fac_node**)cvt;
-				ebo(fac_node);
+				_Fac_node* fac_node = _Fac_head;
+				_Fac_head = *(_Fac_node**)_Fac_head;
+				ReleaseFacet(fac_node);
 				delete(fac_node, 16uL);
 			}
-			while (cvt != null);
+			while (_Fac_head != null);
 		}
 	}
 
 	internal unsafe static void* FacNodeDestroy(_Fac_node* n, uint flags)
 	{
-		ebo(n);
+		ReleaseFacet(n);
 		if ((flags & 1) != 0)
 		{
 			delete(n, 16uL);
@@ -2790,7 +2790,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterAtExit()
 	{
-		_atexit_m(&ebs);
+		_atexit_m(&TidyFacetsAtExit);
 	}
 
 	[SecurityCritical]
@@ -2810,7 +2810,7 @@ internal partial class Module1
 	internal unsafe static void SetThreadDataValue(object value)
 	{
 		ThreadDataHandle = null;
-		ebw(value);
+		SetThreadDataTarget(value);
 	}
 
 	[DebuggerStepThrough]
@@ -2819,7 +2819,7 @@ internal partial class Module1
 	internal unsafe static bool HasThreadData()
 	{
 		int result;
-		if (ebx() == null)
+		if (GetThreadDataTarget() == null)
 		{
 			result = 0;
 		}
@@ -2849,7 +2849,7 @@ internal partial class Module1
 		NestingCount--;
 		if (NestingCount == 0)
 		{
-			eby();
+			FreeThreadDataHandle();
 		}
 	}
 
@@ -2857,14 +2857,14 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static void EnterLock()
 	{
-		Monitor.Enter(ebx());
+		Monitor.Enter(GetThreadDataTarget());
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal unsafe static void ExitLock()
 	{
-		Monitor.Exit(ebx());
+		Monitor.Exit(GetThreadDataTarget());
 	}
 
 	[DebuggerStepThrough]
@@ -2920,9 +2920,9 @@ internal partial class Module1
 		if (BeginStartupScope() == expected)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
-			cvz = (void**)EncodePointer(intPtr.ToPointer());
-			cwd = cvz;
-			cwa = 32uL;
+			__onexitbegin_m = (void**)EncodePointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size_m = 32uL;
 			result = 1;
 		}
 		return result;

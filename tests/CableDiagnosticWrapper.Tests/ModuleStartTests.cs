@@ -25,9 +25,9 @@ public class ModuleStartTests
 	public unsafe void ModuleLoadsAndItsUnloadRunsTheAtExitTableLastFirst()
 	{
 		Assert.Equal(1, Module1.RegisteredFlag);
-		Assert.Equal(1, Module1.cts);
-		Assert.True(Module1.ctr);
-		Assert.True(Module1.ctp);
+		Assert.Equal(1, Module1.ModuleLoadCount);
+		Assert.True(Module1.ProcessInitialized);
+		Assert.True(Module1.DefaultDomainEntered);
 		Assert.True(Module1.HandlersRegistered);
 
 		Assert.Equal(0, Module1._atexit_m(&First));
@@ -36,7 +36,7 @@ public class ModuleStartTests
 			Assert.Equal(0, Module1._atexit_m(&Middle));
 		}
 		Assert.Equal(0, Module1._atexit_m(&Last));
-		Assert.Equal(64uL, Module1.cwa);
+		Assert.Equal(64uL, Module1.__exit_list_size_m);
 
 		Module1.OnDomainUnload(null, EventArgs.Empty);
 
