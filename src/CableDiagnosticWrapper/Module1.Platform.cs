@@ -2,43 +2,43 @@ using System;
 
 internal partial class Module1
 {
-	internal static uint cbb = 1u;
+	internal static uint It8617ENeedsCapture = 1u;
 
-	internal static uint cat = 1u;
+	internal static uint It8669NeedsCapture = 1u;
 
-	internal static uint cav = 1u;
+	internal static uint It8677ENeedsCapture = 1u;
 
-	internal static uint cap = 1u;
+	internal static uint It8732ENeedsCapture = 1u;
 
-	internal static byte cbj;
+	internal static byte It8617ELedFirmware;
 
-	internal static byte cbh;
+	internal static byte It8617ELedOn;
 
-	internal static byte cbe;
+	internal static byte It8617ELedOff;
 
-	internal static byte car;
+	internal static byte It8669MultiFunction25;
 
-	internal static byte cau;
+	internal static byte It8669MultiFunction28;
 
-	internal static byte caz;
+	internal static byte It8677ELedFirmware;
 
-	internal static byte cba;
+	internal static byte It8677ELedOff;
 
-	internal static byte cbk;
+	internal static byte It8677ELedOn;
 
-	internal static byte cbn;
+	internal static byte It8732ERegister1Firmware;
 
-	internal static byte cbc;
+	internal static byte It8732ERegister2Firmware;
 
-	internal static byte cas;
+	internal static byte It8732ERegister1On;
 
-	internal static byte cay;
+	internal static byte It8732ERegister2On;
 
-	internal static byte cax = 0x00;
+	internal static byte It8669BlinkerUnmapped = 0x00;
 
-	internal static byte cbo = 0x21;
+	internal static byte It8669BlinkerOnGp41 = 0x21;
 
-	internal static byte caq = 0x02;
+	internal static byte It8669Gp41Bit = 0x02;
 
 	internal unsafe static cItemAccess* ItemAccess;
 

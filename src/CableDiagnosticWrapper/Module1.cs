@@ -1899,18 +1899,18 @@ internal partial class Module1
 		uint baseAddress = (uint)(fInputByte(47u) * 256);
 		fOutputByte(46u, 99);
 		baseAddress += fInputByte(47u);
-		if (cbb != 0)
+		if (It8617ENeedsCapture != 0)
 		{
-			cbj = fInputByte(baseAddress + 3);
-			cbh = (byte)(cbj ^ 0x20);
-			cbe = (byte)(cbh ^ 1);
-			cbb = 0u;
+			It8617ELedFirmware = fInputByte(baseAddress + 3);
+			It8617ELedOn = (byte)(It8617ELedFirmware ^ 0x20);
+			It8617ELedOff = (byte)(It8617ELedOn ^ 1);
+			It8617ENeedsCapture = 0u;
 		}
 		fOutputByte(46u, 2);
 		fOutputByte(47u, 2);
 		if (baseAddress == 65535)
 		{
-			cbb = 1u;
+			It8617ENeedsCapture = 1u;
 			fOutputByte(78u, 135);
 			fOutputByte(78u, 1);
 			fOutputByte(78u, 85);
@@ -1921,27 +1921,27 @@ internal partial class Module1
 			baseAddress = (uint)(fInputByte(79u) * 256);
 			fOutputByte(78u, 99);
 			baseAddress += fInputByte(79u);
-			if (cbb != 0)
+			if (It8617ENeedsCapture != 0)
 			{
-				cbj = fInputByte(baseAddress + 3);
-				cbh = (byte)(cbj ^ 0x20);
-				cbe = (byte)(cbh ^ 1);
-				cbb = 0u;
+				It8617ELedFirmware = fInputByte(baseAddress + 3);
+				It8617ELedOn = (byte)(It8617ELedFirmware ^ 0x20);
+				It8617ELedOff = (byte)(It8617ELedOn ^ 1);
+				It8617ENeedsCapture = 0u;
 			}
 			fOutputByte(78u, 2);
 			fOutputByte(79u, 2);
 		}
 		if (select != 0)
 		{
-			fOutputByte(baseAddress + 3, cbj);
+			fOutputByte(baseAddress + 3, It8617ELedFirmware);
 		}
 		else if (state != 0)
 		{
-			fOutputByte(baseAddress + 3, cbh);
+			fOutputByte(baseAddress + 3, It8617ELedOn);
 		}
 		else
 		{
-			fOutputByte(baseAddress + 3, cbe);
+			fOutputByte(baseAddress + 3, It8617ELedOff);
 		}
 	}
 
@@ -1959,54 +1959,54 @@ internal partial class Module1
 		baseAddress += fInputByte(47u);
 		if (baseAddress != 65535)
 		{
-			if (cat != 0)
+			if (It8669NeedsCapture != 0)
 			{
 				fOutputByte(46u, 37);
-				car = fInputByte(47u);
+				It8669MultiFunction25 = fInputByte(47u);
 				fOutputByte(46u, 40);
-				cau = fInputByte(47u);
-				cat = 0u;
+				It8669MultiFunction28 = fInputByte(47u);
+				It8669NeedsCapture = 0u;
 			}
 			if (select != 0)
 			{
 				fOutputByte(46u, 7);
 				fOutputByte(47u, 4);
 				fOutputByte(46u, 248);
-				fOutputByte(47u, cax);
+				fOutputByte(47u, It8669BlinkerUnmapped);
 				fOutputByte(46u, 7);
 				fOutputByte(47u, 7);
 				fOutputByte(46u, 37);
-				fOutputByte(47u, car);
+				fOutputByte(47u, It8669MultiFunction25);
 				fOutputByte(46u, 40);
-				fOutputByte(47u, cau);
+				fOutputByte(47u, It8669MultiFunction28);
 			}
 			else if (state != 0)
 			{
 				fOutputByte(46u, 7);
 				fOutputByte(47u, 4);
 				fOutputByte(46u, 248);
-				fOutputByte(47u, cbo);
+				fOutputByte(47u, It8669BlinkerOnGp41);
 				fOutputByte(46u, 7);
 				fOutputByte(47u, 7);
 				fOutputByte(46u, 37);
-				fOutputByte(47u, car);
+				fOutputByte(47u, It8669MultiFunction25);
 				fOutputByte(46u, 40);
-				fOutputByte(47u, cau);
+				fOutputByte(47u, It8669MultiFunction28);
 			}
 			else
 			{
 				fOutputByte(46u, 7);
 				fOutputByte(47u, 7);
 				fOutputByte(46u, 37);
-				fOutputByte(47u, car);
+				fOutputByte(47u, It8669MultiFunction25);
 				fOutputByte(46u, 40);
-				fOutputByte(47u, (byte)(caq ^ cau));
+				fOutputByte(47u, (byte)(It8669Gp41Bit ^ It8669MultiFunction28));
 			}
 			fOutputByte(46u, 2);
 			fOutputByte(47u, 2);
 			return;
 		}
-		cat = 1u;
+		It8669NeedsCapture = 1u;
 		fOutputByte(78u, 135);
 		fOutputByte(78u, 1);
 		fOutputByte(78u, 85);
@@ -2017,48 +2017,48 @@ internal partial class Module1
 		fInputByte(79u);
 		fOutputByte(78u, 99);
 		fInputByte(79u);
-		if (cat != 0)
+		if (It8669NeedsCapture != 0)
 		{
 			fOutputByte(78u, 37);
-			car = fInputByte(79u);
+			It8669MultiFunction25 = fInputByte(79u);
 			fOutputByte(78u, 40);
-			cau = fInputByte(79u);
-			cat = 0u;
+			It8669MultiFunction28 = fInputByte(79u);
+			It8669NeedsCapture = 0u;
 		}
 		if (select != 0)
 		{
 			fOutputByte(78u, 7);
 			fOutputByte(79u, 4);
 			fOutputByte(78u, 248);
-			fOutputByte(79u, cax);
+			fOutputByte(79u, It8669BlinkerUnmapped);
 			fOutputByte(78u, 7);
 			fOutputByte(79u, 7);
 			fOutputByte(78u, 37);
-			fOutputByte(79u, car);
+			fOutputByte(79u, It8669MultiFunction25);
 			fOutputByte(78u, 40);
-			fOutputByte(79u, cau);
+			fOutputByte(79u, It8669MultiFunction28);
 		}
 		else if (state != 0)
 		{
 			fOutputByte(78u, 7);
 			fOutputByte(79u, 4);
 			fOutputByte(78u, 248);
-			fOutputByte(79u, cbo);
+			fOutputByte(79u, It8669BlinkerOnGp41);
 			fOutputByte(78u, 7);
 			fOutputByte(79u, 7);
 			fOutputByte(78u, 37);
-			fOutputByte(79u, car);
+			fOutputByte(79u, It8669MultiFunction25);
 			fOutputByte(78u, 40);
-			fOutputByte(79u, cau);
+			fOutputByte(79u, It8669MultiFunction28);
 		}
 		else
 		{
 			fOutputByte(78u, 7);
 			fOutputByte(79u, 7);
 			fOutputByte(78u, 37);
-			fOutputByte(79u, car);
+			fOutputByte(79u, It8669MultiFunction25);
 			fOutputByte(78u, 40);
-			fOutputByte(79u, (byte)(caq ^ cau));
+			fOutputByte(79u, (byte)(It8669Gp41Bit ^ It8669MultiFunction28));
 		}
 		fOutputByte(78u, 2);
 		fOutputByte(79u, 2);
@@ -2076,18 +2076,18 @@ internal partial class Module1
 		uint baseAddress = (uint)(fInputByte(47u) * 256);
 		fOutputByte(46u, 99);
 		baseAddress += fInputByte(47u);
-		if (cav != 0)
+		if (It8677ENeedsCapture != 0)
 		{
-			caz = fInputByte(baseAddress + 3);
-			cba = (byte)(caz ^ 0x20);
-			cbk = (byte)(cba ^ 2);
-			cav = 0u;
+			It8677ELedFirmware = fInputByte(baseAddress + 3);
+			It8677ELedOff = (byte)(It8677ELedFirmware ^ 0x20);
+			It8677ELedOn = (byte)(It8677ELedOff ^ 2);
+			It8677ENeedsCapture = 0u;
 		}
 		fOutputByte(46u, 2);
 		fOutputByte(47u, 2);
 		if (baseAddress == 65535)
 		{
-			cav = 1u;
+			It8677ENeedsCapture = 1u;
 			fOutputByte(78u, 135);
 			fOutputByte(78u, 1);
 			fOutputByte(78u, 85);
@@ -2098,27 +2098,27 @@ internal partial class Module1
 			baseAddress = (uint)(fInputByte(79u) * 256);
 			fOutputByte(78u, 99);
 			baseAddress += fInputByte(79u);
-			if (cav != 0)
+			if (It8677ENeedsCapture != 0)
 			{
-				caz = fInputByte(baseAddress + 3);
-				cba = (byte)(caz ^ 0x20);
-				cbk = (byte)(cba ^ 2);
-				cav = 0u;
+				It8677ELedFirmware = fInputByte(baseAddress + 3);
+				It8677ELedOff = (byte)(It8677ELedFirmware ^ 0x20);
+				It8677ELedOn = (byte)(It8677ELedOff ^ 2);
+				It8677ENeedsCapture = 0u;
 			}
 			fOutputByte(78u, 2);
 			fOutputByte(79u, 2);
 		}
 		if (select != 0)
 		{
-			fOutputByte(baseAddress + 3, caz);
+			fOutputByte(baseAddress + 3, It8677ELedFirmware);
 		}
 		else if (state != 0)
 		{
-			fOutputByte(baseAddress + 3, cbk);
+			fOutputByte(baseAddress + 3, It8677ELedOn);
 		}
 		else
 		{
-			fOutputByte(baseAddress + 3, cba);
+			fOutputByte(baseAddress + 3, It8677ELedOff);
 		}
 	}
 
@@ -2134,19 +2134,19 @@ internal partial class Module1
 		uint baseAddress = (uint)(fInputByte(47u) * 256);
 		fOutputByte(46u, 99);
 		baseAddress += fInputByte(47u);
-		if (cap != 0)
+		if (It8732ENeedsCapture != 0)
 		{
-			cbn = fInputByte(baseAddress + 1);
-			cbc = fInputByte(baseAddress + 2);
-			cas = (byte)(cbn ^ 2);
-			cay = (byte)(cbc ^ 0x10);
-			cap = 0u;
+			It8732ERegister1Firmware = fInputByte(baseAddress + 1);
+			It8732ERegister2Firmware = fInputByte(baseAddress + 2);
+			It8732ERegister1On = (byte)(It8732ERegister1Firmware ^ 2);
+			It8732ERegister2On = (byte)(It8732ERegister2Firmware ^ 0x10);
+			It8732ENeedsCapture = 0u;
 		}
 		fOutputByte(46u, 2);
 		fOutputByte(47u, 2);
 		if (baseAddress == 65535)
 		{
-			cap = 1u;
+			It8732ENeedsCapture = 1u;
 			fOutputByte(78u, 135);
 			fOutputByte(78u, 1);
 			fOutputByte(78u, 85);
@@ -2157,31 +2157,31 @@ internal partial class Module1
 			baseAddress = (uint)(fInputByte(79u) * 256);
 			fOutputByte(78u, 99);
 			baseAddress += fInputByte(79u);
-			if (cap != 0)
+			if (It8732ENeedsCapture != 0)
 			{
-				cbn = fInputByte(baseAddress + 1);
-				cbc = fInputByte(baseAddress + 2);
-				cas = (byte)(cbn ^ 2);
-				cay = (byte)(cbc ^ 0x10);
-				cap = 0u;
+				It8732ERegister1Firmware = fInputByte(baseAddress + 1);
+				It8732ERegister2Firmware = fInputByte(baseAddress + 2);
+				It8732ERegister1On = (byte)(It8732ERegister1Firmware ^ 2);
+				It8732ERegister2On = (byte)(It8732ERegister2Firmware ^ 0x10);
+				It8732ENeedsCapture = 0u;
 			}
 			fOutputByte(78u, 2);
 			fOutputByte(79u, 2);
 		}
 		if (select != 0)
 		{
-			fOutputByte(baseAddress + 1, cbn);
-			fOutputByte(baseAddress + 2, cbc);
+			fOutputByte(baseAddress + 1, It8732ERegister1Firmware);
+			fOutputByte(baseAddress + 2, It8732ERegister2Firmware);
 		}
 		else if (state != 0)
 		{
-			fOutputByte(baseAddress + 1, cas);
-			fOutputByte(baseAddress + 2, cay);
+			fOutputByte(baseAddress + 1, It8732ERegister1On);
+			fOutputByte(baseAddress + 2, It8732ERegister2On);
 		}
 		else
 		{
-			fOutputByte(baseAddress + 1, cbn);
-			fOutputByte(baseAddress + 2, cay);
+			fOutputByte(baseAddress + 1, It8732ERegister1Firmware);
+			fOutputByte(baseAddress + 2, It8732ERegister2On);
 		}
 	}
 

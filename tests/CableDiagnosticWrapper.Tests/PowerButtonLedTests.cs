@@ -8,7 +8,7 @@ public class PowerButtonLedTests
 	public PowerButtonLedTests()
 	{
 		StandInChip.UsePort(null);
-		Module1.cbb = Module1.cat = Module1.cav = Module1.cap = 1u;
+		Module1.It8617ENeedsCapture = Module1.It8669NeedsCapture = Module1.It8677ENeedsCapture = Module1.It8732ENeedsCapture = 1u;
 	}
 
 	private static int[] OnOffSelect(Action<uint, uint> routine, Func<int> led)
