@@ -56,7 +56,7 @@ internal partial class Module1
 		return available;
 	}
 
-	internal unsafe static void dsb()
+	internal unsafe static void CreateItemAccess()
 	{
 		if (ItemAccess == null)
 		{
@@ -64,7 +64,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void dun()
+	internal unsafe static void CreatePaidAccess()
 	{
 		if (PaidAccess == null)
 		{
@@ -72,7 +72,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void dvy()
+	internal unsafe static void CreateSmbiosAccess()
 	{
 		if (SmbiosAccess == null)
 		{
@@ -80,29 +80,9 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void dvu(cSMBIOSAccess* instance)
+	internal unsafe static void SmbiosAttachLibrary(cSMBIOSAccess* instance)
 	{
 		fSmbiosAttachLibrary();
-	}
-
-	internal unsafe static uint dmd(cIntelBDWLPCAccess* instance)
-	{
-		return ReadLpcGpioBase();
-	}
-
-	internal unsafe static uint dmt(cIntelDSOCAccess* instance)
-	{
-		return ReadLpcGpioBase();
-	}
-
-	internal unsafe static uint dnz(cIntelPSOCAccess* instance)
-	{
-		return ReadLpcGpioBase();
-	}
-
-	internal unsafe static uint dor(cIntelSkylakeAccess* instance)
-	{
-		return ReadLpcGpioBase();
 	}
 
 	internal unsafe static uint ReadLpcGpioBase()
@@ -112,7 +92,7 @@ internal partial class Module1
 		return value & 0xFFFCu;
 	}
 
-	internal unsafe static void dwr(char* signalName, int isOptOrReq, byte gpiNum, byte expectedState)
+	internal unsafe static void WaitForGpiSignal(char* signalName, int isOptOrReq, byte gpiNum, byte expectedState)
 	{
 		fOutputByte(46u, 135);
 		fOutputByte(46u, 1);

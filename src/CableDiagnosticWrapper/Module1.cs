@@ -1515,7 +1515,7 @@ internal partial class Module1
 	{
 		if (fIsBiosSWSmiFunctionSupported(32768) != 0)
 		{
-			dsb();
+			CreateItemAccess();
 		}
 	}
 
@@ -1523,7 +1523,7 @@ internal partial class Module1
 	{
 		if (fIsBiosSWSmiFunctionSupported(22272) != 0 && fIsBiosSWSmiFunctionSupported(22528) != 0 && fIsBiosSWSmiFunctionSupported(22784) != 0 && fIsBiosSWSmiFunctionSupported(23296) != 0 && fIsBiosSWSmiFunctionSupported(23552) != 0)
 		{
-			dun();
+			CreatePaidAccess();
 		}
 	}
 
@@ -1531,7 +1531,7 @@ internal partial class Module1
 	{
 		if (fCablesIsIpmiAvailable() == 0)
 		{
-			dvy();
+			CreateSmbiosAccess();
 		}
 	}
 
@@ -1573,9 +1573,9 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static uint IntelBdwLpcGetValueC(cIntelBDWLPCAccess* instance)
+	internal unsafe static uint IntelBdwLpcGetGpioBase(cIntelBDWLPCAccess* instance)
 	{
-		return dmd(instance);
+		return ReadLpcGpioBase();
 	}
 
 	internal unsafe static void* PlacementNew(ulong _Size, void* _Where, aa.__clr_placement_new_t _Tag)
@@ -1611,9 +1611,9 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static uint IntelDsocGetValueC(cIntelDSOCAccess* instance)
+	internal unsafe static uint IntelDsocGetGpioBase(cIntelDSOCAccess* instance)
 	{
-		return dmt(instance);
+		return ReadLpcGpioBase();
 	}
 
 	internal unsafe static void* PlacementNew(ulong _Size, void* _Where, f.__clr_placement_new_t _Tag)
@@ -1687,9 +1687,9 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static uint IntelPsocGetValueC(cIntelPSOCAccess* instance)
+	internal unsafe static uint IntelPsocGetGpioBase(cIntelPSOCAccess* instance)
 	{
-		return dnz(instance);
+		return ReadLpcGpioBase();
 	}
 
 	internal unsafe static void* PlacementNew(ulong _Size, void* _Where, o.__clr_placement_new_t _Tag)
@@ -1725,9 +1725,9 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static uint IntelSkylakeGetValueC(cIntelSkylakeAccess* instance)
+	internal unsafe static uint IntelSkylakeGetGpioBase(cIntelSkylakeAccess* instance)
 	{
-		return dor(instance);
+		return ReadLpcGpioBase();
 	}
 
 	internal unsafe static sCblByteTran* IntelLewisBitsGetTranslation(cIntelLewisBits* instance)
@@ -2305,7 +2305,7 @@ internal partial class Module1
 
 	internal unsafe static uint SmbiosGetSignature(cSMBIOSAccess* instance)
 	{
-		dvu(instance);
+		SmbiosAttachLibrary(instance);
 		return 4276879083u;
 	}
 
@@ -2331,7 +2331,7 @@ internal partial class Module1
 
 	internal unsafe static void WaitForSignal(char* signalName, int isOptOrReq, byte gpiNum, byte expectedState)
 	{
-		dwr(signalName, isOptOrReq, gpiNum, expectedState);
+		WaitForGpiSignal(signalName, isOptOrReq, gpiNum, expectedState);
 	}
 
 	internal static void fSMSCSetPowerButtonLED(uint ONorOFF, uint select)

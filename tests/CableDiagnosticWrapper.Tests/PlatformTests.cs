@@ -77,10 +77,10 @@ public class PlatformTests
 	{
 		Module1.fOutputDWord(0xCF8, 0x8000F848);
 		Module1.fOutputDWord(0xCFC, 0x12340A03);
-		Assert.Equal(0x0A00u, Module1.IntelBdwLpcGetValueC(null));
-		Assert.Equal(0x0A00u, Module1.IntelDsocGetValueC(null));
-		Assert.Equal(0x0A00u, Module1.IntelPsocGetValueC(null));
-		Assert.Equal(0x0A00u, Module1.IntelSkylakeGetValueC(null));
+		Assert.Equal(0x0A00u, Module1.IntelBdwLpcGetGpioBase(null));
+		Assert.Equal(0x0A00u, Module1.IntelDsocGetGpioBase(null));
+		Assert.Equal(0x0A00u, Module1.IntelPsocGetGpioBase(null));
+		Assert.Equal(0x0A00u, Module1.IntelSkylakeGetGpioBase(null));
 	}
 
 	[Fact]
