@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using NativeStandard;
+using std;
 using b;
 
 internal partial class Module1

@@ -248,7 +248,7 @@ internal enum eComponent
 {
 }
 
-namespace NativeStandard
+namespace std
 {
 	internal struct locale
 	{
