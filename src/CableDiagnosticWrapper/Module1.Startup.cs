@@ -65,7 +65,7 @@ internal partial class Module1
 
 	internal unsafe static void InitializeModule(LanguageSupport* support)
 	{
-		ResetTimeoutFlag();
+		ResetRegisteredFlag();
 		ResetUnloadGuard();
 		ResetHandlersFlag();
 		ResetLoadProgress();
@@ -73,7 +73,7 @@ internal partial class Module1
 		ResetCleanupProgress();
 		ResetExitProgress();
 		HandlersRegistered = AppDomain.CurrentDomain.IsDefaultAppDomain();
-		if (ShouldRunExitCallback())
+		if (NeedsDefaultDomainInitialization())
 		{
 			InitDefaultAppDomain(support);
 		}
@@ -89,7 +89,7 @@ internal partial class Module1
 
 	internal unsafe static void UninitializeDefaultDomain()
 	{
-		if (GetProcessFlag())
+		if (IsDefaultDomainEntered())
 		{
 			ExitCallbackHandler(null);
 		}

@@ -2551,7 +2551,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ShouldRunExitCallback()
+	internal static bool NeedsDefaultDomainInitialization()
 	{
 		bool result;
 		if (HasProcessInitializer() && !ProcessInitialized)
@@ -2570,12 +2570,12 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool GetProcessFlag()
+	internal static bool IsDefaultDomainEntered()
 	{
 		return DefaultDomainEntered;
 	}
 
-	internal static void ResetTimeoutFlag()
+	internal static void ResetRegisteredFlag()
 	{
 		RegisteredFlag = 0;
 	}
