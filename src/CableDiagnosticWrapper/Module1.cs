@@ -1237,7 +1237,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IntEquals(int _Left, int _Right)
 	{
-		return (byte)((_Left == _Right) ? 1u : 0u) != 0;
+		return _Left == _Right;
 	}
 
 	internal unsafe static dl* CastDfToDl(df* n)
@@ -1276,7 +1276,7 @@ internal partial class Module1
 	internal unsafe static ulong* MaxPtrUlong(ulong* _Left, ulong* _Right)
 	{
 		ulong* result;
-		if ((ulong)(*(long*)_Left) < (ulong)(*(long*)_Right))
+		if (*_Left < *_Right)
 		{
 			result = _Right;
 		}
@@ -1299,7 +1299,7 @@ internal partial class Module1
 	internal unsafe static ulong* MinPtrUlong(ulong* _Left, ulong* _Right)
 	{
 		ulong* result;
-		if ((ulong)(*(long*)_Right) < (ulong)(*(long*)_Left))
+		if (*_Right < *_Left)
 		{
 			result = _Right;
 		}
@@ -1366,8 +1366,8 @@ internal partial class Module1
 
 	internal unsafe static sbyte* AllocateCounted(dl* _Al, ulong* _Capacity)
 	{
-		*(long*)_Capacity = *(long*)_Capacity + 1;
-		ulong count = (ulong)(*(long*)_Capacity);
+		*_Capacity += 1;
+		ulong count = *_Capacity;
 		void* ptr;
 		if (count >= 4096)
 		{
@@ -1381,7 +1381,7 @@ internal partial class Module1
 		{
 			ptr = null;
 		}
-		*(long*)_Capacity = *(long*)_Capacity - 1;
+		*_Capacity -= 1;
 		return (sbyte*)ptr;
 	}
 
@@ -1408,7 +1408,7 @@ internal partial class Module1
 
 	internal unsafe static sbyte* AllocateFromCount(dl* _Al, ulong* _Count)
 	{
-		ulong count = (ulong)(*(long*)_Count);
+		ulong count = *_Count;
 		void* ptr;
 		if (count >= 4096)
 		{
@@ -1503,7 +1503,7 @@ internal partial class Module1
 
 	internal unsafe static uint fGetEnvWithDefault(sbyte* pEnvVarName, uint defaultValue, int @base)
 	{
-		sbyte* env_str = (sbyte*)getenv(pEnvVarName);
+		sbyte* env_str = getenv(pEnvVarName);
 		if (env_str != null)
 		{
 			defaultValue = (uint)strtol(env_str, null, @base);
@@ -2545,7 +2545,7 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal unsafe static int KeepAliveCookie(void* cookie)
 	{
-		System.GC.KeepAlive((object)int.MaxValue);
+		GC.KeepAlive(int.MaxValue);
 		return 0;
 	}
 
